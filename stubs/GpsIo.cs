@@ -20,7 +20,7 @@ namespace Yuma_2_SDK
 
         public void Open(int COMPort, string szProjName)
         {
-            while ((sentence = Console.In.ReadLine()) != null)
+            while ((sentence = Console.ReadLine()) != null)
             {
                 PacketReadyEvent?.Invoke(this, EventArgs.Empty);
             }
@@ -45,7 +45,7 @@ namespace Yuma_2_SDK
 
         public void SendPacket(byte[] buffer, int size, ref int written)
         {
-            Console.Out.WriteLine(Encoding.ASCII.GetString(buffer, 0, size));
+            Console.WriteLine(Encoding.ASCII.GetString(buffer, 0, size));
             written = size;
         }
 
