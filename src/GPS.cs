@@ -28,12 +28,12 @@ namespace Yuma
         private static void PacketReadyHandler(object sender, EventArgs e)
         {
             int numOfBytesInBuff = 0;
-            byte[] RefPacketBuf = new byte[8192];
-            gpsIo.GetPacket(ref RefPacketBuf, RefPacketBuf.Length, ref numOfBytesInBuff);
+            byte[] packetBuffer = new byte[8192];
+            gpsIo.GetPacket(ref packetBuffer, packetBuffer.Length, ref numOfBytesInBuff);
 
             // Only RMC position sentences update the fix; the first six characters of the buffer
             // are compared with "$GPRMC" and other sentences are ignored.
-            if (numOfBytesInBuff > 0 && string.Compare(Encoding.ASCII.GetString(RefPacketBuf), 0, "$GPRMC", 0, 6) == 0)
+            if (numOfBytesInBuff > 0 && string.Compare(Encoding.ASCII.GetString(packetBuffer), 0, "$GPRMC", 0, 6) == 0)
             {
                 int numOfBytesWritten = 0;
                 // Until the first RMC sentence arrives, data stays null and GetLocation returns an
